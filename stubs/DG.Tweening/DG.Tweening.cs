@@ -1,0 +1,2 @@
+// Stand-in for the DOTween package: MoPubDemoGUI names the namespace and uses nothing of it.
+namespace DG.Tweening { }
