@@ -13,7 +13,7 @@ public class JobTests
 
 	static void Frames(int count) { for (int i = 0; i < count; i++) Engine.Frame(0.5f); }
 	static void Send(Component to, string message, Collider other) => to.gameObject.SendMessage(message, other);
-	AnimationState Clip(Component owner, string name) => owner.GetComponent<Animation>()[name];
+	static AnimationState Clip(Component owner, string name) => owner.GetComponent<Animation>()[name];
 
 	[Fact]
 	public void DoorPromptOpensForPlayerAndClosesBehind()
