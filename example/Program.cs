@@ -9,6 +9,7 @@ void Say(string what) => Console.WriteLine("== " + what);
 void Send(Component to, string message) => to.gameObject.SendMessage(message, s.player);
 var door2 = s.door.doorOpeningAnimation["door2"];
 var teacherAnimator = s.teacher.GetComponent<Animator>();
+var idle = s.idler.GetComponent<Animation>()["Idle"];
 
 Engine.Frame(0.25f);
 Send(s.door, "OnTriggerEnter");
@@ -45,9 +46,9 @@ Frames(3.5f);
 Say($"6.5 s: president at {s.president.transform.position} on {s.president.pathContainer.gameObject.name}, level complete {s.game.levelCompletePanel.activeSelf}");
 
 s.idler.PauseAnimation();
-Say($"pause animation: Idle speed {s.idler.GetComponent<Animation>()["Idle"].speed}");
+Say($"pause animation: Idle speed {idle.speed}");
 Frames(1);
-Say($"1 s later: Idle speed {s.idler.GetComponent<Animation>()["Idle"].speed}; UV offset {s.uv._renderer.material.GetTextureOffset("_MainTex")}");
+Say($"1 s later: Idle speed {idle.speed}; UV offset {s.uv._renderer.material.GetTextureOffset("_MainTex")}");
 Say($"camera follow: at {s.follow.transform.position}, yaw {s.follow.transform.eulerAngles.y}");
 
 s.ads.CreateBanner();
