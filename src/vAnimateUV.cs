@@ -17,9 +17,10 @@ public class vAnimateUV : MonoBehaviour
     void Update()
     {
 
-        // With a repeating texture the scroll loops, e.g. speed.x 0.5 repeats every 2 seconds.
-        offSet.x += speed.x * Time.deltaTime;
-        offSet.y += speed.y * Time.deltaTime;
+        // With a repeating texture the scroll loops, e.g. speed.x 0.5 repeats every 2 seconds,
+        // so the offset is kept in 0..1 and keeps its precision.
+        offSet.x = Mathf.Repeat(offSet.x + speed.x * Time.deltaTime, 1f);
+        offSet.y = Mathf.Repeat(offSet.y + speed.y * Time.deltaTime, 1f);
 
         for (int i = 0; i < textureParameters.Length; i++)
         {
