@@ -24,7 +24,7 @@ public class RotationAndRayCast : MonoBehaviour
     public bool IsDetected;
     public TeacherController teachercontroller;
     public GamePlayScript gameplayscript;
-    int i=0;
+    int girlHitCount=0;
 
      private void Update()
      {
@@ -53,15 +53,15 @@ public class RotationAndRayCast : MonoBehaviour
             Debug.Log(hit.collider.gameObject.tag == "girl");
             if (hit.collider.gameObject.tag == "girl" && teachercontroller.isIamHitted && GameConstants.isGameOver == false)
             {
-                // A qualifying hit does not end the game while i is 0; it only increments i.
-                if (i != 0)
+                // A qualifying hit does not end the game while girlHitCount is 0; it only increments it.
+                if (girlHitCount != 0)
                 {
                     Debug.Log("here");
                     GameConstants.isGameOver = true;
                     StartCoroutine(MakeItFalse());
                 }
                 
-                    i++;
+                    girlHitCount++;
             }
             print(hit.collider.gameObject.tag);
         }
