@@ -84,7 +84,7 @@ public class MoPubDemoGUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Loads the GDP r_ dialog.
+	/// Loads the GDPR dialog.
 	/// </summary>
 	public void LoadGDPR_Dialog ()
 	{
@@ -92,7 +92,7 @@ public class MoPubDemoGUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the GDP r_ dialog.
+	/// Shows the GDPR dialog.
 	/// </summary>
 	public void ShowGDPR_Dialog ()
 	{
